@@ -123,9 +123,9 @@ public class Demo : MonoBehaviour
     /// </summary>
     public void ShareIamge()
     {
-        // hidePlatforms is built here but never applied to the content.
         ShareContent content = new ShareContent();
         string[] hidePlatforms = { ((int)PlatformType.QQ).ToString(), ((int)PlatformType.Facebook).ToString(), ((int)PlatformType.TencentWeibo).ToString() };
+        content.SetHidePlatforms(hidePlatforms);
 
         content.SetText("this is a test string.");
         content.SetImageUrl("https://f1.webshare.mob.com/code/demo/img/1.jpg");
