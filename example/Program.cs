@@ -61,9 +61,10 @@ public static class MainScene
             }
             else if (words[0] == "state")
             {
-                Animator animator = Objects().SelectMany(o => o.GetComponents<Animator>()).First(a => a.behaviours.Any(b => b.GetType().Name == words[1]));
+                var (animator, state) = Objects().SelectMany(o => o.GetComponents<Animator>())
+                    .SelectMany(a => a.behaviours.Select(b => (a, b))).First(p => p.b.GetType().Name == words[1]);
                 animator.gameObject.SetActive(true);
-                animator.behaviours.First(b => b.GetType().Name == words[1]).OnStateEnter(animator, new AnimatorStateInfo(), 0);
+                state.OnStateEnter(animator, new AnimatorStateInfo(), 0);
             }
             else
             {
