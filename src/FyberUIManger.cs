@@ -199,9 +199,7 @@ public class FyberUIManger : MonoBehaviour
             if (adState.Equals("hide"))
             {
                 print("隐藏广告，准备触发结算页面");
-                // A rewarded ad can raise both hide and complete, so Finished may be sent twice
-                // for a single ad.
-                SendCommonEvent.Instance.SendEvent_AD(ShowResult.Finished);
+                // The complete or incomplete result that a rewarded ad also raises sends Finished.
                 print("结算页面方法以触发");
             }
             if (adState.Equals("click"))

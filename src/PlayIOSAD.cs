@@ -48,8 +48,8 @@ public class PlayIOSAD : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        // The request is asynchronous, so Start reads the cached state from the previous run; a
-        // new server value takes effect only on the next launch.
+        // The request is asynchronous, so Start reads the cached state from the previous run; the
+        // server's answer switches the ads of this launch when it arrives, the splash from the next.
         StartCoroutine(SendUrl());
         CurrentStatus = PlayerAccountDB.IosState;
 
@@ -79,6 +79,11 @@ public class PlayIOSAD : MonoBehaviour
                 // If the body does not parse, TryParse writes 0 into CurrentStatus, which switches
                 // ads off and saves that off state.
                 int.TryParse(www.downloadHandler.text,out CurrentStatus);
+                // Start skipped the init while the stored switch was off: register before any ad shows.
+                if (CurrentStatus == 1 && PlayerAccountDB.IosState != 1)
+                {
+                    unityRegisteredAppID(m_UnityAppID);
+                }
                 PlayerAccountDB.SetIosState(CurrentStatus);
             }
         }

@@ -20,7 +20,7 @@ public class HeyzapTests : SceneTest
     }
 
     [Fact]
-    public void RandomAdPlaysEitherKindAndReportsFinished()
+    public void RandomAdPlaysEitherKindAndReportsFinishedOnce()
     {
         bool skippable = false, rewarded = false;
         for (int i = 0; i < 16 && !(skippable && rewarded); i++)
@@ -29,8 +29,7 @@ public class HeyzapTests : SceneTest
             string played = Run("FyberUIManger.RandomPlayAd");
             skippable |= played.Contains("HZVideoAd: hide");
             rewarded |= played.Contains("HZIncentivizedAd: incentivized_result_complete");
-            Assert.Contains(ShowResult.Finished, results);
-            Assert.DoesNotContain(ShowResult.Failed, results);
+            Assert.Equal(new[] { ShowResult.Finished }, results);
         }
         Assert.True(skippable && rewarded);
     }

@@ -83,9 +83,9 @@ public class IOSAdTests : IDisposable
     }
 
     [Fact]
-    public void SwitchHoldsFromTheNextLaunchAndTheSplashShowsOnce()
+    public void AdsTurnedOnRegisterAtOnceAndTheSplashShowsOnceFromTheNextLaunch()
     {
-        Assert.Empty(Native(Launch()));
+        Assert.Equal(new[] { "[iOS] ad SDK registered with app id testtest" }, Native(Launch()));
         Assert.Equal(1, StoredSwitch());
         Assert.Equal(new[] { "[iOS] ad SDK registered with app id testtest", "[iOS] splash ad shown" }, Native(Launch()));
         Assert.Equal(new[] { "[iOS] ad SDK registered with app id testtest" }, Native(Launch()));
@@ -101,7 +101,7 @@ public class IOSAdTests : IDisposable
     [Fact]
     public void BannerShowsWhenAdsAreOnAndIsOnlyRemovedWhenOff()
     {
-        Assert.Equal(new[] { "[iOS] banner ad removed", "[iOS] banner ad shown at position 2" }, Native(Launch("PlayIOSAD.PlayIOSAD_BannerAD 2")));
+        Assert.Equal(new[] { "[iOS] ad SDK registered with app id testtest", "[iOS] banner ad removed", "[iOS] banner ad shown at position 2" }, Native(Launch("PlayIOSAD.PlayIOSAD_BannerAD 2")));
         NewDevice();
         answer = "0";
         Assert.Equal(new[] { "[iOS] banner ad removed", "[iOS] banner ad removed" }, Native(Launch("PlayIOSAD.PlayIOSAD_BannerAD 2")));
@@ -110,7 +110,7 @@ public class IOSAdTests : IDisposable
     [Fact]
     public void InterstitialShowsOnlyWhenAdsAreOn()
     {
-        Assert.Equal(new[] { "[iOS] interstitial ad shown" }, Native(Launch("PlayIOSAD.PlayIOSAD_InsertPageAD")));
+        Assert.Equal(new[] { "[iOS] ad SDK registered with app id testtest", "[iOS] interstitial ad shown" }, Native(Launch("PlayIOSAD.PlayIOSAD_InsertPageAD")));
         NewDevice();
         answer = "0";
         Assert.Empty(Native(Launch("PlayIOSAD.PlayIOSAD_InsertPageAD")));
@@ -119,7 +119,7 @@ public class IOSAdTests : IDisposable
     [Fact]
     public void RemoveBannerRemovesIt()
     {
-        Assert.Equal(new[] { "[iOS] banner ad removed" }, Native(Launch("PlayIOSAD.RemoveBannerAd 1")));
+        Assert.Equal(new[] { "[iOS] ad SDK registered with app id testtest", "[iOS] banner ad removed" }, Native(Launch("PlayIOSAD.RemoveBannerAd 1")));
     }
 
     [Fact]
